@@ -32,8 +32,10 @@ public class BoardJobTests {
 
     [Fact]
     public void LoggedEventsComeOldestFirstUntilAllProcessed() {
-        for (int Number = WelleDor.OldestUnprocessedLoggedEvent(); Number >= 0; Number = WelleDor.OldestUnprocessedLoggedEvent()) {
+        int Number, Last = -1;
+        while ((Number = WelleDor.OldestUnprocessedLoggedEvent()) > Last) {
             WelleDor.SetLoggedEventProcessed(Number);
+            Last = Number;
         }
         Assert.Equal(WelleDor.EVT_NULL, WelleDor.CheckLogMessage());
         Board.BoardSwitch(6, true);

@@ -36,6 +36,8 @@ public class MoneyTests {
         Assert.Equal(WelleDor.PAY_FINISHED, WelleDor.PaySpecific());
         Assert.Equal(Paid + 340, WelleDor.CurrentPaid());
         Assert.Equal(WelleDor.PAY_FINISHED, WelleDor.LastPayStatus());
+        WelleDor.PaySpecific();
+        Assert.Equal(Paid + 340, WelleDor.CurrentPaid());
     }
 
     [Fact]
