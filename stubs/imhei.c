@@ -124,6 +124,8 @@ static void LogEvent(int Type, int Number) {
     LogCount++;
 }
 
+/* Money is taken only while the interface is enabled (BoardInsert); each credit adds its value
+   to CurrentValue and one to CurrentUpdates. */
 static void Credit(int Amount, int IsNote) {
     Value += Amount;
     Updates++;
