@@ -8,7 +8,6 @@
  */
 #include <stdio.h>
 #include <string.h>
-#include <time.h>
 
 #define MAX_DISPENSERS 16
 #define MAX_ESCROW 64
@@ -38,9 +37,6 @@
 #define DES_WRONG -2
 #define PRINTER_IDLE 1
 #define METER_OK 0
-#define ESCROW_NOTE_HELD 0
-#define ESCROW_NOTE_STACKED 1
-#define ESCROW_NOTE_RETURNED 2
 /* EXT_ESCROW_ states and commands */
 #define EXT_ESCROW_OFF 1
 #define EXT_ESCROW_WAITING 3
@@ -69,11 +65,11 @@
 #define BOARD_SERIAL 100234
 #define METER_SERIAL 5501
 
-/* Money: CurrentValue and CurrentPaid, with the records they must agree with. */
+/* Money: CurrentValue and CurrentPaid are summed from the acceptor and hopper records. */
 static int Driver = USB_IDLE;
 static int Enabled;
-static int Value, Updates, CoinsIn, NotesIn;
-static int Paid, PayStatus = PAY_FINISHED;
+static int Updates, CoinsIn, NotesIn;
+static int PayStatus = PAY_FINISHED;
 /* The hoppers fitted, by coin value; a zero value is an empty slot. */
 static int HopperValue[MAX_DISPENSERS] = {100, 50, 20, 10, 5, 2, 1};
 static int HopperPaid[MAX_DISPENSERS], SetQuantity[MAX_DISPENSERS], SetValue[MAX_DISPENSERS];
@@ -82,25 +78,24 @@ static int HopperPaid[MAX_DISPENSERS], SetQuantity[MAX_DISPENSERS], SetValue[MAX
 static int EscrowOn, EscrowHeld;
 
 /* Extended escrow, as EscrowControlBlock. */
-struct EscrowNoteDetails { int Value, NoteNumber, Location, Status; };
 static struct {
     int State, TotalValue, AcceptorNo, NoInEscrow;
-    struct EscrowNoteDetails EscrowNote[MAX_ESCROW];
+    int NoteValue[MAX_ESCROW];
 } Ext = {EXT_ESCROW_OFF};
 
 /* Barcode tickets */
-static int BarcodeOn, BarcodesStacked;
+static int BarcodeOn;
 static char TicketHeld[TICKET_SIZE], TicketStacked[TICKET_SIZE];
 
 /* Card readers, as CashlessControlBlock. */
 static struct Reader {
-    int CurrentState, CreditValue, TotalAcquisitions, TotalCredit, TotalPaid, ReferenceData;
+    int CurrentState, CreditValue, TotalCredit, TotalPaid, ReferenceData;
 } Reader[MAX_CASHLESS] = {{CR_DISABLED}, {CR_DISABLED}, {CR_DISABLED}, {CR_DISABLED}};
 
-/* Lamps, switches and the event log, as LoggedEventBlock. */
+/* Lamps, switches and the event log: each event's EVT_ type and whether it is processed. */
 static int PWMMaximum = 255, Lamp[NO_OF_LAMPS];
 static int SwitchOpen[NO_OF_SWITCHES], Opens[NO_OF_SWITCHES], Closes[NO_OF_SWITCHES];
-static struct { int EventTime, EventType, EventNumber, Information, Processed; } Log[LOG_SIZE];
+static struct { int EventType, Processed; } Log[LOG_SIZE];
 static int LogCount;
 
 /* DES lock, meter and counters */
@@ -108,26 +103,20 @@ static int DESState = DES_UNLOCKED, DESKey;
 static int Counter[NO_OF_COUNTERS], E2PromLocked, Display;
 static char Caption[NO_OF_COUNTERS][16];
 
-static int Milliseconds(void) {
-    struct timespec Now;
-    clock_gettime(CLOCK_MONOTONIC, &Now);
-    return (int)(Now.tv_sec * 1000 + Now.tv_nsec / 1000000);
+static int Within(int n, int Size) {
+    return n >= 0 && n < Size;
 }
 
 /* Events are numbered by their place in the log; the last place records the overflow. */
-static void LogEvent(int Type, int Number) {
+static void LogEvent(int Type) {
     if (LogCount == LOG_SIZE) return;
-    if (LogCount == LOG_SIZE - 1) { Type = EVT_QUEUE_OVERFLOW; Number = 0; }
-    Log[LogCount].EventTime = Milliseconds();
-    Log[LogCount].EventType = Type;
-    Log[LogCount].EventNumber = Number;
+    Log[LogCount].EventType = LogCount == LOG_SIZE - 1 ? EVT_QUEUE_OVERFLOW : Type;
     LogCount++;
 }
 
 /* Money is taken only while the interface is enabled (BoardInsert); each credit adds its value
    to CurrentValue and one to CurrentUpdates. */
 static void Credit(int Amount, int IsNote) {
-    Value += Amount;
     Updates++;
     if (IsNote) NotesIn += Amount; else CoinsIn += Amount;
 }
@@ -135,7 +124,7 @@ static void Credit(int Amount, int IsNote) {
 /* Opening the link starts the driver and powers the board's log on. */
 int OpenMHE(void) {
     Driver = STANDARD_DRIVER;
-    LogEvent(EVT_POWER_ON, 0);
+    LogEvent(EVT_POWER_ON);
     return 0;
 }
 
@@ -152,9 +141,15 @@ int CheckOperation(int Sequence, int Timeout) {
 
 void EnableInterface(void) { Enabled = 1; }
 void DisableInterface(void) { Enabled = 0; }
-int CurrentValue(void) { return Value; }
+int CurrentValue(void) { return CoinsIn + NotesIn; }
 int CurrentUpdates(void) { return Updates; }
-int CurrentPaid(void) { return Paid; }
+
+int CurrentPaid(void) {
+    int Paid = 0;
+    for (int i = 0; i < MAX_DISPENSERS; i++) Paid += HopperPaid[i];
+    return Paid;
+}
+
 int LastPayStatus(void) { return PayStatus; }
 
 /* Pays the value from the hoppers, largest coin first; what no hopper can make stays unpaid. */
@@ -166,7 +161,6 @@ void PayOut(int Amount) {
         if (Best < 0) break;
         int Coins = Amount / HopperValue[Best];
         HopperPaid[Best] += Coins * HopperValue[Best];
-        Paid += Coins * HopperValue[Best];
         Amount -= Coins * HopperValue[Best];
     }
     PayStatus = Amount > 0 ? PAY_NOT_EXACT : PAY_FINISHED;
@@ -174,7 +168,7 @@ void PayOut(int Amount) {
 
 /* Sets Quantity coins of Value from dispenser Index for the next PaySpecific. */
 int SetDispenseQuantity(int Index, int Quantity, int Value) {
-    if (Index < 0 || Index >= MAX_DISPENSERS) return PAY_NO_HOPPER;
+    if (!Within(Index, MAX_DISPENSERS)) return PAY_NO_HOPPER;
     SetQuantity[Index] = Quantity;
     SetValue[Index] = Value;
     return 0;
@@ -183,7 +177,6 @@ int SetDispenseQuantity(int Index, int Quantity, int Value) {
 int PaySpecific(void) {
     for (int i = 0; i < MAX_DISPENSERS; i++) {
         HopperPaid[i] += SetQuantity[i] * SetValue[i];
-        Paid += SetQuantity[i] * SetValue[i];
         SetQuantity[i] = 0;
     }
     return PayStatus = PAY_FINISHED;
@@ -210,10 +203,7 @@ void EscrowCommand(int Number, int Command) {
         Ext.State = Ext.NoInEscrow ? EXT_ESCROW_STORED : EXT_ESCROW_WAITING;
     else if ((Command == EXT_ESCROW_STACK || Command == EXT_ESCROW_RETURN) && Active) {
         int Stack = Command == EXT_ESCROW_STACK;
-        for (int i = 0; i < Ext.NoInEscrow; i++) {
-            Ext.EscrowNote[i].Status = Stack ? ESCROW_NOTE_STACKED : ESCROW_NOTE_RETURNED;
-            if (Stack) Credit(Ext.EscrowNote[i].Value, 1);
-        }
+        for (int i = 0; Stack && i < Ext.NoInEscrow; i++) Credit(Ext.NoteValue[i], 1);
         Ext.NoInEscrow = 0;
         Ext.TotalValue = 0;
         Ext.State = Stack ? EXT_ESCROW_STACKED_OK : EXT_ESCROW_RETURNED_OK;
@@ -247,7 +237,6 @@ void BarcodeAccept(void) {
     if (!TicketHeld[0]) return;
     strcpy(TicketStacked, TicketHeld);
     TicketHeld[0] = 0;
-    BarcodesStacked++;
 }
 
 void BarcodeReturn(void) { TicketHeld[0] = 0; }
@@ -259,7 +248,14 @@ int BarcodePrintStatus(void) { return PRINTER_IDLE; }
    and the machine takes, refuses or cancels it. An operation in the wrong state is refused
    with CR_INVALID_OP. */
 static struct Reader *FindReader(int Number) {
-    return Number >= 0 && Number < MAX_CASHLESS ? &Reader[Number] : NULL;
+    return Within(Number, MAX_CASHLESS) ? &Reader[Number] : NULL;
+}
+
+/* A request or a payment starts only on an enabled reader with no credit on offer. */
+static int CanStart(struct Reader *r) {
+    if (r->CurrentState != CR_DISABLED && r->CurrentState != CR_AVAILABLE) return 1;
+    r->CurrentState = CR_INVALID_OP;
+    return 0;
 }
 #define READER struct Reader *r = FindReader(Number); if (!r) return
 void CashlessEnable(int Number) { READER; r->CurrentState = CR_IDLE; }
@@ -267,10 +263,9 @@ void CashlessDisable(int Number) { READER; r->CurrentState = CR_DISABLED; }
 
 void CashlessRequestCreditId(int Number, int AmountRequested, int TransactionId) {
     READER;
-    if (r->CurrentState == CR_DISABLED || r->CurrentState == CR_AVAILABLE) { r->CurrentState = CR_INVALID_OP; return; }
+    if (!CanStart(r)) return;
     r->CreditValue = AmountRequested;
     r->ReferenceData = TransactionId;
-    r->TotalAcquisitions++;
     r->CurrentState = CR_AVAILABLE;
 }
 
@@ -290,7 +285,7 @@ void CashlessCancelCredit(int Number) { CashlessEnd(Number, CR_CANCELLED); }
 
 void CashlessPayCredit(int Number, int CreditAmount) {
     READER;
-    if (r->CurrentState == CR_DISABLED || r->CurrentState == CR_AVAILABLE) { r->CurrentState = CR_INVALID_OP; return; }
+    if (!CanStart(r)) return;
     r->TotalPaid += CreditAmount;
     r->CurrentState = CR_TRANSFERED;
 }
@@ -304,13 +299,13 @@ void CashlessReset(int Number) {
 }
 
 /* Lamps: on is full scale, off is 0, IndicatorValue a level out of the PWM maximum. */
-void IndicatorOn(int n) { if (n >= 0 && n < NO_OF_LAMPS) Lamp[n] = PWMMaximum; }
-void IndicatorOff(int n) { if (n >= 0 && n < NO_OF_LAMPS) Lamp[n] = 0; }
+void IndicatorOn(int n) { if (Within(n, NO_OF_LAMPS)) Lamp[n] = PWMMaximum; }
+void IndicatorOff(int n) { if (Within(n, NO_OF_LAMPS)) Lamp[n] = 0; }
 void SetPWM(int Maximum) { PWMMaximum = Maximum; }
-void IndicatorValue(int n, int Level) { if (n >= 0 && n < NO_OF_LAMPS) Lamp[n] = Level; }
+void IndicatorValue(int n, int Level) { if (Within(n, NO_OF_LAMPS)) Lamp[n] = Level; }
 
-int SwitchOpens(int n) { return n >= 0 && n < NO_OF_SWITCHES ? Opens[n] : 0; }
-int SwitchCloses(int n) { return n >= 0 && n < NO_OF_SWITCHES ? Closes[n] : 0; }
+int SwitchOpens(int n) { return Within(n, NO_OF_SWITCHES) ? Opens[n] : 0; }
+int SwitchCloses(int n) { return Within(n, NO_OF_SWITCHES) ? Closes[n] : 0; }
 
 /* The number of the oldest event not yet processed, -1 when all are. */
 int OldestUnprocessedLoggedEvent(void) {
@@ -320,7 +315,7 @@ int OldestUnprocessedLoggedEvent(void) {
 }
 
 void SetLoggedEventProcessed(int Number) {
-    if (Number >= 0 && Number < LogCount) Log[Number].Processed = 1;
+    if (Within(Number, LogCount)) Log[Number].Processed = 1;
 }
 
 /* The EVT_ type of the oldest unprocessed event, EVT_NULL when none waits. */
@@ -341,14 +336,14 @@ int DESStatus(void) { return DESState; }
 
 /* Meter counters live in the E2Prom; a locked E2Prom takes no increments. */
 void CounterIncrement(int CounterNo, int Increment) {
-    if (CounterNo >= 0 && CounterNo < NO_OF_COUNTERS && !E2PromLocked) Counter[CounterNo] += Increment;
+    if (Within(CounterNo, NO_OF_COUNTERS) && !E2PromLocked) Counter[CounterNo] += Increment;
 }
 
-int CounterRead(int CounterNo) { return CounterNo >= 0 && CounterNo < NO_OF_COUNTERS ? Counter[CounterNo] : 0; }
+int CounterRead(int CounterNo) { return Within(CounterNo, NO_OF_COUNTERS) ? Counter[CounterNo] : 0; }
 
 /* NULL for a counter the meter does not have. */
 char *ReadCounterCaption(int CounterNo) {
-    if (CounterNo < 0 || CounterNo >= NO_OF_COUNTERS) return NULL;
+    if (!Within(CounterNo, NO_OF_COUNTERS)) return NULL;
     snprintf(Caption[CounterNo], sizeof Caption[CounterNo], "Counter %d", CounterNo);
     return Caption[CounterNo];
 }
@@ -363,16 +358,11 @@ void E2PromReset(int LockE2Prom) {
     E2PromLocked = LockE2Prom != 0;
 }
 
-/* NULL while the money taken and paid agree with the acceptor and hopper records, else a
-   message. The stand-in credits coins and notes at once, so it has no use for the times. */
+/* NULL: no error. CurrentValue and CurrentPaid are summed from the acceptor and hopper
+   records, so on the stand-in they always agree; it credits money at once and has no use for
+   the times. */
 char *IMHEIConsistencyError(int CoinTime, int NoteTime) {
-    static char Message[96];
-    int HoppersPaid = 0;
-    for (int i = 0; i < MAX_DISPENSERS; i++) HoppersPaid += HopperPaid[i];
-    if (Value == CoinsIn + NotesIn && Paid == HoppersPaid) return NULL;
-    snprintf(Message, sizeof Message, "taken %d, acceptors %d; paid %d, hoppers %d",
-             Value, CoinsIn + NotesIn, Paid, HoppersPaid);
-    return Message;
+    return NULL;
 }
 
 /* Board side. A coin or note presented: 1 when taken (credited or held), 0 when refused. */
@@ -380,10 +370,7 @@ int BoardInsert(int Amount, int IsNote) {
     if (!Enabled) return 0;
     if (IsNote && Ext.State != EXT_ESCROW_OFF && Ext.State != EXT_ESCROW_PAUSED) {
         if (Ext.NoInEscrow == MAX_ESCROW) { Ext.State = EXT_ESCROW_FULL; return 0; }
-        struct EscrowNoteDetails *Note = &Ext.EscrowNote[Ext.NoInEscrow];
-        Note->Value = Amount;
-        Note->NoteNumber = ++Ext.NoInEscrow;
-        Note->Status = ESCROW_NOTE_HELD;
+        Ext.NoteValue[Ext.NoInEscrow++] = Amount;
         Ext.TotalValue += Amount;
         Ext.State = EXT_ESCROW_STORED;
         return 1;
@@ -406,21 +393,21 @@ int BoardTicket(const char *Barcode) {
 
 /* A switch moved; only a change of position counts and is logged. */
 void BoardSwitch(int n, int IsOpen) {
-    if (n < 0 || n >= NO_OF_SWITCHES || SwitchOpen[n] == !!IsOpen) return;
+    if (!Within(n, NO_OF_SWITCHES) || SwitchOpen[n] == !!IsOpen) return;
     SwitchOpen[n] = !!IsOpen;
     if (IsOpen) Opens[n]++; else Closes[n]++;
-    LogEvent(IsOpen ? EVT_SWITCH_OPEN : EVT_SWITCH_CLOSED, n);
+    LogEvent(IsOpen ? EVT_SWITCH_OPEN : EVT_SWITCH_CLOSED);
 }
 
 /* Reads back an output: 0 lamp level, 1 PWM maximum, 2 counter display code, 3 to 7 reader
    Index's CurrentState, CreditValue, TotalCredit, TotalPaid, ReferenceData. */
 int BoardRead(int Item, int Index) {
     switch (Item) {
-    case 0: return Index >= 0 && Index < NO_OF_LAMPS ? Lamp[Index] : 0;
+    case 0: return Within(Index, NO_OF_LAMPS) ? Lamp[Index] : 0;
     case 1: return PWMMaximum;
     case 2: return Display;
     }
-    if (Index < 0 || Index >= MAX_CASHLESS) return 0;
+    if (!Within(Index, MAX_CASHLESS)) return 0;
     switch (Item) {
     case 3: return Reader[Index].CurrentState;
     case 4: return Reader[Index].CreditValue;
