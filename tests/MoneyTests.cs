@@ -124,7 +124,10 @@ public class MoneyTests {
         Assert.Equal(Paid + 40, Board.BoardRead(Board.ReaderTotalPaid, 1));
         WelleDor.CashlessDisable(1);
         Assert.Equal(WelleDor.CR_DISABLED, Board.BoardRead(Board.ReaderState, 1));
+        WelleDor.CashlessRequestCredit(1, 10);
+        Assert.Equal(WelleDor.CR_INVALID_OP, Board.BoardRead(Board.ReaderState, 1));
         WelleDor.CashlessReset(1);
+        Assert.Equal(WelleDor.CR_DISABLED, Board.BoardRead(Board.ReaderState, 1));
         Assert.Equal(0, Board.BoardRead(Board.ReaderCreditValue, 1));
     }
 }
