@@ -34,7 +34,7 @@ public class WelleDor {
         /// Filled with objects in the constructor, so entries are never null. The size matches
         /// MAX_ACCEPTOR_COINS.
         /// </summary>
-        public AcceptorCoin[] Coin = new AcceptorCoin[256];
+        public AcceptorCoin[] Coin = new AcceptorCoin[MAX_ACCEPTOR_COINS];
         public int SerialNumber;/* Unit identity */
         public String Description;/* Readable identity */
         public int EscrowBarcodeHere;/* Value at bar code in progress */
@@ -44,7 +44,7 @@ public class WelleDor {
         /// </summary>
         public AcceptorBlock() {
             int i = 0;
-            while (i < 256) {
+            while (i < MAX_ACCEPTOR_COINS) {
                 Coin[i] = new AcceptorCoin();
                 i = i + 1;
             }
@@ -108,11 +108,11 @@ public class WelleDor {
         /// <summary>
         /// Sized by MAX_ESCROW, and every slot is filled in the constructor.
         /// </summary>
-        public EscrowNoteDetails[] EscrowNote = new EscrowNoteDetails[64];
+        public EscrowNoteDetails[] EscrowNote = new EscrowNoteDetails[MAX_ESCROW];
 
         public EscrowControlBlock() {
             int i = 0;
-            while (i < 64) {
+            while (i < MAX_ESCROW) {
                 EscrowNote[i] = new EscrowNoteDetails();
                 i = i + 1;
             }
