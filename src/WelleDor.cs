@@ -1206,7 +1206,7 @@ public class WelleDor {
         // new string(sbyte*) reads up to the first zero byte. The buffer therefore has to hold a
         // terminator within Length bytes, or the read runs past its end.
         BarcodeString = new string(BarcodePointer);
-        Module1.ek((void*)BarcodePointer);
+        Module1.ek(BarcodePointer);
         return Status;
     }
 
@@ -1220,7 +1220,7 @@ public class WelleDor {
             Module1.BarcodeStackedExt(BarcodePointer, Length);
         // The copy must happen before Module1.ek releases the buffer on the next line.
         BarcodeString = new string(BarcodePointer);
-        Module1.ek((void*)BarcodePointer);
+        Module1.ek(BarcodePointer);
         return Status;
     }
 
@@ -1250,8 +1250,7 @@ public class WelleDor {
     /// string, not an exception.
     /// </summary>
     public static unsafe string ReadCounterCaption(int CounterNo) {
-        sbyte* passd = Module1.ReadCounterCaption(CounterNo);
-        return new string(passd);
+        return new string(Module1.ReadCounterCaption(CounterNo));
     }
 
     public static void CounterDisplay(int DisplayCode) {
@@ -1336,7 +1335,6 @@ public class WelleDor {
     /// these two arguments.
     /// </summary>
     public static unsafe string IMHEIConsistencyError(int CoinTime, int NoteTime) {
-        sbyte* ErrorString = Module1.IMHEIConsistencyError(CoinTime, NoteTime);
-        return new string(ErrorString);
+        return new string(Module1.IMHEIConsistencyError(CoinTime, NoteTime));
     }
 }
