@@ -1,7 +1,7 @@
 using Xunit;
 
-public class BoardJobTests {
-    public BoardJobTests() {
+public class BoardTests {
+    public BoardTests() {
         WelleDor.OpenMHE();
     }
 
